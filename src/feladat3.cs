@@ -6,7 +6,7 @@ namespace Program
 {
     class Feladat3
     {
-     private static void Feladat_3()
+     public static void Feladat_3()
         {
             
             

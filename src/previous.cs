@@ -13,6 +13,9 @@ namespace Program{
         private static void Main(string[] args)
         {
             Previous();
+            ListAllInfectionTreeVoid();
+            Sorozat.ComputeCollatz(1000000);
+            Feladat3.Feladat_3();
         }
         
         public static void ListAllInfectionTreeVoid()
