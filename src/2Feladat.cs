@@ -31,15 +31,12 @@ namespace Program{
 
         public static void CollatzLengthWithPrint(long n)
         {
-            int depth = 0;
             while (n != 1)
             {
                 if (n % 2 == 0)
                     n = n / 2;
                 else
                     n = (3 * n) + 1;
-                
-                depth++;
                 Console.WriteLine(n);
             }
         }
