@@ -36,7 +36,7 @@ namespace Program
             Console.WriteLine(count);
 
             // Generate permutations and print the results
-            int[] digits = { 0, 1, 2, 2, 3, 3, 4, 5, 6, 7, 8, 9 };
+            int[] digits = { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9 };
             int length = 4;
             PermutationGenerator pg = new PermutationGenerator();
             pg.GeneratePermutations(digits, length);
