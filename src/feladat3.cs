@@ -31,7 +31,6 @@ namespace Program
             int count = listOfArray.GroupBy(x => x, new IntArrayComparer())
                 .Select(g => new { Key = g.Key, Count = g.Count() })
                 .Where(kvp => kvp.Count >= 6)
-                .ToList()
                 .Count();
             Console.WriteLine(count);
 
